@@ -27,7 +27,6 @@ public class levelSelection : MonoBehaviour {
         Debug.Log("mission number check" + PlayerPrefs.GetInt("MissionCheck"));
         if (PauseGame.IsNextLevelButtonClick)
         {
-        {
             // The flag is cleared here so that later entries to this scene open on the main panel.
             PauseGame.IsNextLevelButtonClick = false;
             AdsScript.ShowBottomRightNativeAd();
@@ -35,7 +34,6 @@ public class levelSelection : MonoBehaviour {
            
             levelsel.SetActive(true);
             main.SetActive(false);
-        }
         }
         else
         {
