@@ -54,8 +54,8 @@ public class levelSelection : MonoBehaviour {
         // saved, leaves the panels and volume as the scene set them.
         if (PlayerPrefs.GetInt("SoundCheck") == 1)
         {
-            SoundOn.gameObject.SetActive(true);
-            SoundOff.gameObject.SetActive(false);
+            SoundOn.SetActive(true);
+            SoundOff.SetActive(false);
             AudioListener.volume = 1f;
         }
         else if (PlayerPrefs.GetInt("SoundCheck") == 2)

@@ -27,7 +27,7 @@ public class move : MonoBehaviour {
 		// Places the character at the bus door first, so every new walk starts from there.
 		transform.position = GameObject.FindGameObjectWithTag ("BusDoor").transform.position;  
 		this.GetComponent<Animator> ().SetBool ("IsWalk", true);
-		target = ntarget.transform;
+		target = ntarget;
 		MoveBusIsAtStop = true;
        
 	}
@@ -41,7 +41,7 @@ public class move : MonoBehaviour {
 	}
 	public void MoveBrideFinalStop(Transform ntarget)
 	{
-		target = ntarget.transform;
+		target = ntarget;
 		MoveBusIsAtStop = true;
 
 	}

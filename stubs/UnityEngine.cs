@@ -34,7 +34,6 @@ namespace UnityEngine
 		public string tag;
 		public bool activeSelf = true;
 		public Transform transform;
-		public GameObject gameObject => this;
 
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); all.Add(this); }
 		public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
